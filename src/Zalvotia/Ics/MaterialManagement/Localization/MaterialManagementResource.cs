@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.MaterialManagement.Localization;
+
+public class MaterialManagementResource
+{
+}

@@ -1,0 +1,23 @@
+// Plain stand-in for the theme package Zalvotia.Abp.AspNetCore.Mvc.UI.Theme.WebApp, which isn't
+// served here: the module that the web module depends on, and the types that the view imports alias.
+using Volo.Abp.AspNetCore.Mvc;
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Abp.AspNetCore.Mvc.Ui.Theme.WebApp
+{
+    [DependsOn(typeof(AbpAspNetCoreMvcModule))]
+    public class ZalvotiaAbpAspNetCoreMvcUiThemeWebAppModule : AbpModule
+    {
+    }
+}
+
+namespace Zalvotia.Abp.AspNetCore.Mvc.UI.Theme.WebApp
+{
+    public class Branding
+    {
+    }
+
+    public class ErrorPageViewModel
+    {
+    }
+}
