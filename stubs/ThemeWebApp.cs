@@ -3,21 +3,17 @@
 using Volo.Abp.AspNetCore.Mvc;
 using Volo.Abp.Modularity;
 
-namespace Zalvotia.Abp.AspNetCore.Mvc.Ui.Theme.WebApp
+namespace Zalvotia.Abp.AspNetCore.Mvc.UI.Theme.WebApp;
+
+[DependsOn(typeof(AbpAspNetCoreMvcModule))]
+public class ZalvotiaAbpAspNetCoreMvcUiThemeWebAppModule : AbpModule
 {
-    [DependsOn(typeof(AbpAspNetCoreMvcModule))]
-    public class ZalvotiaAbpAspNetCoreMvcUiThemeWebAppModule : AbpModule
-    {
-    }
 }
 
-namespace Zalvotia.Abp.AspNetCore.Mvc.UI.Theme.WebApp
+public class Branding
 {
-    public class Branding
-    {
-    }
+}
 
-    public class ErrorPageViewModel
-    {
-    }
+public class ErrorPageViewModel
+{
 }

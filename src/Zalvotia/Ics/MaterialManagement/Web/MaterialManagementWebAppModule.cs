@@ -6,7 +6,7 @@ using Zalvotia.Ics.MaterialManagement.Localization;
 using Volo.Abp.AspNetCore.Mvc.Localization;
 using Volo.Abp.UI.Navigation;
 using Volo.Abp.VirtualFileSystem;
-using Zalvotia.Abp.AspNetCore.Mvc.Ui.Theme.WebApp;
+using Zalvotia.Abp.AspNetCore.Mvc.UI.Theme.WebApp;
 using Volo.Abp.AutoMapper;
 namespace Zalvotia.Ics.MaterialManagement.Web;
 
